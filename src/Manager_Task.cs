@@ -74,14 +74,15 @@ public class Manager_Task : MonoBehaviour {
         bool bSpe = false;
         for (int i=0; i<m_ActTask.CurTask.TaskCondition.Length; i++) {
             if (m_ActTask.CurTask.TaskCondition[i] == (int)Type_Condition.Type_Col) {
-                // The colour target is re-rolled on every call and written back into TaskValue.
-                // Call this only once per task, or the text and the checked value can drift apart.
+                // The colour target is rolled here and written into TaskValue and the colour condition,
+                // so the colour shown is the colour checked.
                 int power = Const_Data.GetRandom(Manager_Game._Instance.m_nMinPower, Manager_Game._Instance.m_nMaxPower - 1);
                 // Example: with min 2 and max 6, a roll of 4 becomes offset 2, and GetBallLV(3) is
                 // stored.
                 power -= Manager_Game._Instance.m_nMinPower;
                 power = Manager_Math._Instance.GetBallLV(power + 1);
                 m_ActTask.CurTask.TaskValue[i] = power;
+                m_ActTask.m_Condition[Type_Condition.Type_Col][0].MaxCondition = power;
                 // GetCol is zero-based while the stored level is one-based, hence the minus one.
                 str = Const_Data.GetCol(power - 1);
                 bSpe = true;
@@ -213,9 +214,8 @@ public class Manager_Task : MonoBehaviour {
                     m_ActTask.InitCondition((Type_Condition)m_ActTask.CurTask.TaskCondition[i], m_ActTask.CurTask.TaskValue[i]);
                 }
             }
-            // The description must be built after InitCondition. GetFormatString may rewrite
-            // TaskValue, and the colour target read in RefreshTask comes from the condition
-            // already created here.
+            // The description must be built after InitCondition. GetFormatString rolls the colour
+            // target into the condition created here.
             m_ActTask.strDesc = GetFormatString();
             UI_Task._Instance.ShowTask(m_ActTask.strDesc);
             return true;
@@ -275,7 +275,7 @@ public class Manager_Task : MonoBehaviour {
                 // When it has a flash condition, only flash balls count. Otherwise every merge
                 // counts.
                 if (m_ActTask.m_Condition.ContainsKey(Type_Condition.Type_Col)) {
-                    if (Col == m_ActTask.m_Condition[CurType][0].MaxCondition) {
+                    if (Col == m_ActTask.m_Condition[Type_Condition.Type_Col][0].MaxCondition) {
                         m_ActTask.m_Condition[CurType][0].nCondition += 1;
                     }
                 }

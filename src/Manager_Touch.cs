@@ -88,11 +88,10 @@ public class Manager_Touch : MonoBehaviour {
     bool bInUI = false;
 
     /// <summary>
-    /// Returns the hit distance along the ray, or 0 on a miss. This uses the cached field directly,
-    /// so it needs WolrdCamera to have been read at least once first.
+    /// Returns the hit distance along the ray, or 0 on a miss.
     /// </summary>
     public float GetZ(Vector2 vScenePos) {
-        ray = m_WorldCamera.ScreenPointToRay(vScenePos);
+        ray = WolrdCamera.ScreenPointToRay(vScenePos);
         //通过射线碰撞获取碰撞处的坐标
         if (Physics.Raycast(ray, out hit, 100f, m_GroundLayer)) {
             Debug.Log("hit " + hit.point);
@@ -103,7 +102,7 @@ public class Manager_Touch : MonoBehaviour {
     }
 
     public Vector3 GetHitPos(Vector2 vScenePos) {
-        ray = m_WorldCamera.ScreenPointToRay(vScenePos);
+        ray = WolrdCamera.ScreenPointToRay(vScenePos);
 
         if (Physics.Raycast(ray, out hit, 100f, m_GroundLayer)) {
             return hit.point;

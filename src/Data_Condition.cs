@@ -1,0 +1,4 @@
+public class Data_Condition {
+    public int nCondition;
+    public int MaxCondition;
+}

@@ -1,0 +1,4 @@
+public enum Layer_Object {
+    Layer_UI,
+    Layer_Ground,
+}

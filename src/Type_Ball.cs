@@ -1,0 +1,5 @@
+public enum Type_Ball {
+    Type_Normal,
+    Type_Flash,
+    Max,
+}
