@@ -15,7 +15,6 @@ public class Scene {
         GameObject root = Make("GUIRoot", null, new Vector3(0, 1000, 0));
         GameObject canvas = Make("Canvas_UI", root, Vector3.zero, 5);
         canvas.AddComponent<RectTransform>();
-        canvas.transform.SetParent(root.transform);
         Make("Camera_UI", canvas, new Vector3(0, 0, -100), 5).AddComponent<Camera>();
         UI_Main main = canvas.AddComponent<UI_Main>();
         main.TaskPanel = Make("TaskPanel", canvas, Vector3.zero, 5);

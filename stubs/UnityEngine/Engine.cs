@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine {
     public static class Engine {
-        public const float FrameTime = 1f / 30f;
+        const float FrameTime = 1f / 30f;
         const double FixedStep = 0.02;
         static double s_Time, s_FixedTime;
         internal static readonly List<Action> s_NextFrame = new List<Action>();
@@ -27,7 +27,6 @@ namespace UnityEngine {
 
         static void Frame() {
             s_Time += FrameTime;
-            Time.deltaTime = FrameTime;
             Time.time = (float)s_Time;
             Lines.Clear();
             Action[] later = s_NextFrame.ToArray();
@@ -44,9 +43,11 @@ namespace UnityEngine {
             while (s_FixedTime + FixedStep <= s_Time + 1e-9) {
                 s_FixedTime += FixedStep;
                 Time.time = (float)s_FixedTime;
+                Time.deltaTime = (float)FixedStep;
                 ForEach(mb => { if (mb.m_bStarted) mb.Call("FixedUpdate"); });
             }
             Time.time = (float)s_Time;
+            Time.deltaTime = FrameTime;
             ForEach(mb => { if (mb.m_bStarted) mb.Call("Update"); });
         }
 

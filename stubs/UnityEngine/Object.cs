@@ -107,10 +107,16 @@ namespace UnityEngine {
             }
         }
 
-        /// <summary>A Transform added here (a RectTransform) takes the place of the object's transform.</summary>
+        /// <summary>A Transform added here (a RectTransform) takes the place of the object's transform, before it has children.</summary>
         internal void Add(Component c) {
             c.gameObject = this;
-            if (c is Transform && m_Components.Count > 0) {
+            if (c is Transform t && m_Components.Count > 0) {
+                Transform old = transform;
+                t.localPosition = old.localPosition;
+                t.m_Parent = old.m_Parent;
+                if (t.m_Parent != null) {
+                    t.m_Parent.m_Children[t.m_Parent.m_Children.IndexOf(old)] = t;
+                }
                 m_Components[0] = c;
             }
             else {

@@ -45,7 +45,7 @@ namespace UnityEngine {
     }
 
     public class TextAsset : Object {
-        public TextAsset(byte[] bytes) {
+        internal TextAsset(byte[] bytes) {
             this.bytes = bytes;
         }
 
@@ -85,7 +85,7 @@ namespace UnityEngine {
             if (methodName == "GetIMEICode") {
                 Engine.s_NextFrame.Add(() => {
                     Debug.Log("device code: " + Environment.MachineName);
-                    GameObject.Find("Manager").SendMessage("IMEICode", Environment.MachineName);
+                    GameObject.Find("Manager")?.SendMessage("IMEICode", Environment.MachineName);
                 });
             }
             else if (methodName == "PlayShake") {

@@ -33,6 +33,7 @@ namespace UnityEngine.UI {
     }
 
     public class Image : MonoBehaviour {
-        public float fillAmount = 1f;
+        float m_fFill = 1f;
+        public float fillAmount { get { return m_fFill; } set { m_fFill = Mathf.Clamp(value, 0f, 1f); } }
     }
 }
