@@ -27,7 +27,7 @@ public class Manager_Touch : MonoBehaviour {
         }
     }
 
-    public Camera WolrdCamera {
+    public Camera WorldCamera {
         get {
             if (m_WorldCamera == null) {
                 m_WorldCamera = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<Camera>();
@@ -91,7 +91,7 @@ public class Manager_Touch : MonoBehaviour {
     /// Returns the hit distance along the ray, or 0 on a miss.
     /// </summary>
     public float GetZ(Vector2 vScenePos) {
-        ray = WolrdCamera.ScreenPointToRay(vScenePos);
+        ray = WorldCamera.ScreenPointToRay(vScenePos);
         //通过射线碰撞获取碰撞处的坐标
         if (Physics.Raycast(ray, out hit, 100f, m_GroundLayer)) {
             Debug.Log("hit " + hit.point);
@@ -102,7 +102,7 @@ public class Manager_Touch : MonoBehaviour {
     }
 
     public Vector3 GetHitPos(Vector2 vScenePos) {
-        ray = WolrdCamera.ScreenPointToRay(vScenePos);
+        ray = WorldCamera.ScreenPointToRay(vScenePos);
 
         if (Physics.Raycast(ray, out hit, 100f, m_GroundLayer)) {
             return hit.point;
@@ -112,7 +112,7 @@ public class Manager_Touch : MonoBehaviour {
     }
 
     Vector3 TestScreenPosToUIPos() {
-        Vector3 sUI = WolrdCamera.WorldToScreenPoint(Manager_Game._Instance.Root_Dest.position);
+        Vector3 sUI = WorldCamera.WorldToScreenPoint(Manager_Game._Instance.Root_Dest.position);
         Debug.Log(sUI);
 
         return sUI;

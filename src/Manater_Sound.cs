@@ -19,7 +19,7 @@ public class Manater_Sound : MonoBehaviour
     private Transform m_WorldCamera;
 
     public bool bSoundOn = true;
-    public Transform WolrdCamera {
+    public Transform WorldCamera {
         get {
             if (m_WorldCamera == null) {
                 m_WorldCamera = GameObject.FindGameObjectWithTag("MainCamera").transform;
@@ -53,7 +53,7 @@ public class Manater_Sound : MonoBehaviour
             GameObject newObj = GameObject.Instantiate(obj);
             
             sound = newObj.GetComponent<Sound_Delay>();
-            newObj.transform.SetParent(WolrdCamera);
+            newObj.transform.SetParent(WorldCamera);
             newObj.transform.localPosition = Vector3.zero;
         }
 
