@@ -64,7 +64,7 @@ public class Manater_Sound : MonoBehaviour
     /// A duplicate enqueue of the same instance would hand it out twice, so each instance must be
     /// collected once per play.
     /// </summary>
-    public void CollctSound(Type_Sound SoundType, Sound_Delay _sound) {
+    public void CollectSound(Type_Sound SoundType, Sound_Delay _sound) {
         if (!m_SoundList.ContainsKey(SoundType)) {
             m_SoundList.Add(SoundType, new Queue<Sound_Delay>());
         }

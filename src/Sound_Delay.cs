@@ -34,7 +34,7 @@ public class Sound_Delay : MonoBehaviour {
         // it is still playing.
         if (Time.time - fTime > fDealyTime) {
             bStart = false;
-            Manater_Sound._Instance.CollctSound(MeType, this);
+            Manater_Sound._Instance.CollectSound(MeType, this);
         }
     }
 }
