@@ -291,7 +291,7 @@ public class Manager_Task : MonoBehaviour {
                 UI_Main._Instance.SetTask(m_ActTask.GetProgress(), m_ActTask.strDesc);
                 if (m_ActTask.m_Condition[CurType][0].nCondition >= m_ActTask.m_Condition[CurType][0].MaxCondition) {  
                     //判断任务是否完成
-                    Task_Succes();
+                    Task_Success();
                 }
                 break;
 
@@ -303,7 +303,7 @@ public class Manager_Task : MonoBehaviour {
                 UI_Main._Instance.SetTask(m_ActTask.GetProgress(), m_ActTask.strDesc);
                 if (m_ActTask.m_Condition[CurType][0].nCondition >= m_ActTask.m_Condition[CurType][0].MaxCondition) {
                     if (CheckTaskComplete()) {
-                        Task_Succes();
+                        Task_Success();
                     }
                     else {
                         Task_Fail();
@@ -318,7 +318,7 @@ public class Manager_Task : MonoBehaviour {
                 UI_Main._Instance.SetTask(m_ActTask.GetProgress(), m_ActTask.strDesc);
                 if (m_ActTask.m_Condition[CurType][0].nCondition >= m_ActTask.m_Condition[CurType][0].MaxCondition) {
                     //判断任务是否完成
-                    Task_Succes();
+                    Task_Success();
                 }
                 break;
         }    
@@ -379,7 +379,7 @@ public class Manager_Task : MonoBehaviour {
     /// CurTask stays set on success when the skin exists, which keeps new tasks from being created
     /// until it is cleared elsewhere. When the skin is missing, the task is dropped silently.
     /// </summary>
-    void Task_Succes() {
+    void Task_Success() {
         m_RunTask = false;
         m_bCheckTime = false;
         UI_Main._Instance.HideTask();
