@@ -137,9 +137,8 @@ public class Manager_Task : MonoBehaviour {
             return;
         }
 
-        byte[] bt = ta.bytes;
-        string test = System.Text.Encoding.UTF8.GetString(bt);
-        string[] strLines = test.Split(new char[] { '\n' });
+        string text = System.Text.Encoding.UTF8.GetString(ta.bytes);
+        string[] strLines = text.Split(new char[] { '\n' });
         for (int i = 0; i < strLines.Length; i++) {
             if (strLines[i].Equals("")) {
                 continue;
