@@ -172,7 +172,7 @@ public class Manager_Task : MonoBehaviour {
 
     /// <summary>
     /// Returns true only when a new task was set up and shown. It refuses while a task is active,
-    /// or on a roll of 1–5 out of 1–10, or when no skin is left to unlock.
+    /// or on a roll of 1–5 out of 1–9, or when no skin is left to unlock.
     /// </summary>
     public bool CreateNewTask() {
         if (m_ActTask.CurTask != null) {
